@@ -154,6 +154,7 @@ namespace BossEquipmentFix
                         if (placeAtEnd)
                         {
                             bossItemSectionEndIndex = array.Length;
+                            i--;
                         }
                         ArrayUtils.ArrayInsert<LogBookEntry>(ref array, bossItemSectionEndIndex, ref entry);
                         bossItemSectionEndIndex++;
