@@ -23,10 +23,10 @@ namespace BossEquipmentFix
         {
             if (Run.instance)
             {
-                BossEquipListHolder l = Run.instance.gameObject.GetComponent<BossEquipListHolder>();
-                if (l)
+                BossEquipListHolder bossEquipListHolder = Run.instance.gameObject.GetComponent<BossEquipListHolder>();
+                if (bossEquipListHolder)
                 {
-                    return l.availableBossEquipmentDropList;
+                    return bossEquipListHolder.availableBossEquipmentDropList;
                 }
             }
             return null;
