@@ -92,7 +92,7 @@ namespace BossEquipmentFix
                 ItemIndex itemIndex = pickupDef.itemIndex;
                 if (itemIndex != ItemIndex.None)
                 {
-                    ItemDef itemDef = RoR2.ItemCatalog.GetItemDef(itemIndex);
+                    ItemDef itemDef = ItemCatalog.GetItemDef(itemIndex);
                     if (itemDef)
                     {
                         if(itemDef.tier == ItemTier.Boss)
